@@ -59,7 +59,8 @@ namespace Launcher
             }
             // Only UserType is saved, under "machine.user.json"; with no UserType line the file is
             // written empty.
-            File.WriteAllText("\\\\10.1.10.3\\shared\\soft\\reports\\" + Environment.MachineName+"."+Environment.UserName + ".json", app.UserType);
+            string reports = Environment.GetEnvironmentVariable("LAUNCHER_REPORTS") ?? "\\\\10.1.10.3\\shared\\soft\\reports";
+            File.WriteAllText(Path.Combine(reports, Environment.MachineName+"."+Environment.UserName + ".json"), app.UserType);
 
 
 
