@@ -37,9 +37,9 @@ namespace Launcher
                     if (s.Length < 2)
                         continue;
 
-                    // "Exe" is not a property name, so it is mapped to Exes here; a later Exe line
-                    // replaces the earlier list.
-                    if (s[0] == "Exe")
+                    // "Exe" is not a property name, so it is mapped to Exes here, as is "Exes", whose
+                    // list type the conversion below can't make; a later line replaces the earlier list.
+                    if (s[0] == "Exe" || s[0] == "Exes")
                     {
                         app.Exes = new List<string>(s[1].Split(','));
                         continue;
